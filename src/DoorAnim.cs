@@ -1,0 +1,90 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.UI;
+
+/// <summary>
+/// Gaze-to-open door. At speed 50 a steady look opens it after 2 seconds.
+/// </summary>
+public class DoorAnim : MonoBehaviour
+{
+
+    public Transform LoadingBar;
+    public Transform Center;
+    public float currentAmount;
+    public float speed;
+    public bool IsLooking;
+    public Transform Door;
+    public Animation animation;
+    public GameObject ShootingParticle;
+    public AudioSource ad;
+    public Autowalk walk;
+    public bool Door_Open = false;
+
+    void Start()
+    {
+        animation = GetComponent<Animation>();
+    }
+
+    void Update()
+    {
+
+        if (IsLooking == true)
+        {
+            if (currentAmount < 100)
+            {
+                currentAmount += speed * Time.deltaTime;
+
+                // The player is held still for as long as the bar is filling.
+                walk.isWalking = false;
+                walk.ad.enabled = false;
+            }
+
+            else
+            {
+                animation.Play("open");
+                Door_Open = true;
+                StartCoroutine(hi());
+            }
+
+            LoadingBar.GetComponent<Image>().fillAmount = currentAmount / 100;
+        }
+    }
+
+    IEnumerator hi()
+    {
+        Center.GetComponent<Image>().color = Color.red;
+        yield return new WaitForSeconds(1.2f);
+        ShootingParticle.SetActive(true);
+        // The bar is cleared 1.2 s after opening. After that, the else branch stops running until
+        // the bar fills again.
+        currentAmount = 0;
+        ShootingParticle.SetActive(false);
+        Center.GetComponent<Image>().color = Color.white;
+        LoadingBar.GetComponent<Image>().fillAmount = currentAmount;
+        // The door closes 8 s later. Door_Open goes back to false, so DoorAI halts the player near
+        // it again.
+        yield return new WaitForSeconds(8);
+        animation.Play("close");
+        Door_Open = false;
+    }
+
+
+    public void LookingSetter()
+    {
+        IsLooking = true;
+    }
+
+    /// <summary>
+    /// Looking away drops all progress.
+    /// </summary>
+    public void LookingReSetter()
+    {
+        IsLooking = false;
+
+        if (currentAmount > 0)
+        {
+            currentAmount = 0;
+            LoadingBar.GetComponent<Image>().fillAmount = currentAmount;
+        }
+    }
+}
