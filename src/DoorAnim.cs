@@ -39,7 +39,7 @@ public class DoorAnim : MonoBehaviour
                 walk.ad.enabled = false;
             }
 
-            else
+            else if (Door_Open == false)
             {
                 animation.Play("open");
                 Door_Open = true;
@@ -53,10 +53,10 @@ public class DoorAnim : MonoBehaviour
     IEnumerator hi()
     {
         Center.GetComponent<Image>().color = Color.red;
-        yield return new WaitForSeconds(1.2f);
         ShootingParticle.SetActive(true);
-        // The bar is cleared 1.2 s after opening. After that, the else branch stops running until
-        // the bar fills again.
+        yield return new WaitForSeconds(1.2f);
+        // The bar is cleared 1.2 s after opening. While the door is open a full bar does not open
+        // it again.
         currentAmount = 0;
         ShootingParticle.SetActive(false);
         Center.GetComponent<Image>().color = Color.white;

@@ -37,7 +37,7 @@ public class GirlEnemyDeath : MonoBehaviour {
 				// speed is percent per second, so a speed of 50 fills the ring in 2 seconds.
 				currentAmount += speed * Time.deltaTime;
 			} 
-			else 
+			else if (!IsKilling) 
 			{
 				IsKilling = true;
 				anim.Play ("Dying");

@@ -39,6 +39,7 @@ public class Home : MonoBehaviour
             {
                 Center.GetComponent<Image>().color = Color.red;
                 StartCoroutine("LoadMyLevel");
+                IsLookingStart = false;
             }
 
             // Maps the 0..100 progress onto the Image fill range 0..1.
@@ -57,6 +58,7 @@ public class Home : MonoBehaviour
             {
                 Center.GetComponent<Image>().color = Color.red;
                 StartCoroutine("LoadMyLevel3");
+                IsLookingQuit = false;
             }
 
             LoadingBar.GetComponent<Image>().fillAmount = currentAmount / 100;

@@ -37,6 +37,7 @@ public class HomeMenu : MonoBehaviour
 			{
 				Center.GetComponent<Image>().color = Color.red;
 				StartCoroutine ("LoadMyLevel");
+				IsLookingStart = false;
 			}
 			LoadingBar.GetComponent<Image> ().fillAmount = currentAmount / 100;
 		}
@@ -50,6 +51,7 @@ public class HomeMenu : MonoBehaviour
 			{
 				Center.GetComponent<Image>().color = Color.red;
 				StartCoroutine ("LoadMyLevel3");
+				IsLookingQuit = false;
 			}
 			LoadingBar.GetComponent<Image> ().fillAmount = currentAmount / 100;
 		}

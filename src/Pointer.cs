@@ -37,7 +37,7 @@ public class Pointer : MonoBehaviour {
 				// speed is percent per second, so 50 means 2 seconds of steady looking.
 				currentAmount += speed * Time.deltaTime;
 			} 
-			else 
+			else if (!IsKilling) 
 			{
 				IsKilling = true;
 				anim.Play ("zombie_death");

@@ -37,7 +37,7 @@ public class PointerRoomZombieLast : MonoBehaviour {
 			{
 				currentAmount += speed * Time.deltaTime;
 			} 
-			else 
+			else if (!IsKilling) 
 			{
 				IsKilling = true;
 				anim.Play ("zombie_death");

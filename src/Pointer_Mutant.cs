@@ -37,7 +37,7 @@ public class Pointer_Mutant : MonoBehaviour {
 				// speed is percent per second, and the ring fills at 100.
 				currentAmount += speed * Time.deltaTime;
 			} 
-			else 
+			else if (!IsKilling) 
 			{
 				IsKilling = true;
 				anim.Play ("die");

@@ -92,9 +92,10 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool isPlaying { get; private set; }
+        public int plays;
 
-        public void Play () { isPlaying = true; }
-        public void PlayOneShot (AudioClip clip) { isPlaying = true; }
+        public void Play () { isPlaying = true; plays++; }
+        public void PlayOneShot (AudioClip clip) { isPlaying = true; plays++; }
     }
 
     public class Light : Behaviour

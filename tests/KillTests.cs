@@ -14,9 +14,9 @@ public class KillTests
     static GirlEnemyDeath KillGirl (Autowalk walk)
     {
         GirlEnemyDeath girl = Scene.Gaze<GirlEnemyDeath> ("Girl", ("ShootingParticle", Hidden ("Particle")), ("at", walk));
-        girl.Object_To_Kill = girl.transform;
+        girl.Object_To_Kill = new GameObject ("Girl body").transform;
         girl.LookingSetter ();
-        Scene.Run (4.5f, () => !girl.gameObject);
+        Scene.Run (4.5f, () => !girl.Object_To_Kill.gameObject);
         return girl;
     }
 
@@ -81,14 +81,15 @@ public class KillTests
         kills.at = walk;
         Kills_Mutants.Mutant_count = 7;
         Pointer_Mutant mutant = Scene.Gaze<Pointer_Mutant> ("Mutant", ("ShootingParticle", Hidden ("Particle")), ("at", walk));
-        mutant.Object_To_Kill = mutant.transform;
+        mutant.Object_To_Kill = new GameObject ("Mutant body").transform;
         mutant.LookingSetter ();
 
-        float killedAt = Scene.Run (7, () => !mutant.gameObject);
+        float killedAt = Scene.Run (7, () => !mutant.Object_To_Kill.gameObject);
         Assert.InRange (killedAt, 6.3f, 6.4f);
         Assert.Equal ("die", mutant.anim.played);
         Assert.Equal (8, Kills_Mutants.Mutant_count);
         Scene.Run (Scene.Frame);
+        Assert.Equal (8, Kills_Mutants.Mutant_count);
         Assert.True (kills.winner_Screen.activeSelf);
         Assert.False (walk.isWalking);
         Scene.Run (2.1f);
@@ -115,6 +116,8 @@ public class KillTests
         Assert.False (zombie.girl2.activeSelf);
         Scene.Run (0.5f);
         Assert.Equal (1, fade.overlay.color.a, 3);
+        // Still looking, the ring has refilled since the kill cleared it 0.6 s ago.
+        Assert.InRange (Scene.Image (zombie.LoadingBar).fillAmount, 0.2f, 0.4f);
         Assert.True (zombie.girl2.activeSelf);
         Assert.True (zombie.board.activeSelf);
         Scene.Run (3.1f, () => Application.loadedLevelName == "Level 2");

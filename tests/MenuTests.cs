@@ -10,12 +10,15 @@ public class MenuTests
         Home home = HomeScene.Build ();
         Fading fade = home.fade.GetComponent<Fading> ();
         home.HomeLookingSetter ();
+        float loadedAt = Scene.Run (2.1f);
+        int plays = home.source.plays;
 
-        float loadedAt = Scene.Run (10, () => Application.loadedLevelName == "Level 1");
+        loadedAt += Scene.Run (10, () => Application.loadedLevelName == "Level 1");
 
         Assert.Equal ("Level 1", Application.loadedLevelName);
         Assert.Same (home.OnStartSounds[0], home.source.clip);
         Assert.True (home.source.isPlaying);
+        Assert.Equal (plays, home.source.plays);
         // The ring fills in 2 s, then 0.1 s, then the time that BeginFade(1) returns.
         Assert.InRange (loadedAt, 2.1f + 1 / fade.fadeSpeed, 2.2f + 1 / fade.fadeSpeed);
         Assert.Equal (1, fade.overlay.color.a, 3);
@@ -65,9 +68,12 @@ public class MenuTests
         fade.AddComponent<Fading> ();
         HomeMenu menu = Scene.Gaze<HomeMenu> ("Menu", ("fade", fade), ("OnStartSounds", new[] { new AudioClip () }));
         menu.HomeLookingSetter ();
+        Scene.Run (2.1f);
+        int plays = menu.source.plays;
         Scene.Run (10, () => Application.loadedLevelName == "Level 1");
         Assert.Equal ("Level 1", Application.loadedLevelName);
         Assert.True (menu.source.isPlaying);
+        Assert.Equal (plays, menu.source.plays);
         Assert.Equal (1, fade.GetComponent<Fading> ().alpha, 3);
 
         Host.Begin ("Home", "Level 1");

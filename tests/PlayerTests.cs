@@ -56,8 +56,11 @@ public class PlayerTests
         Scene.Run (1.1f);
         Assert.Equal ("open", door.animation.played);
         Assert.True (door.Door_Open);
+        Scene.Run (2);
+        // Still looking, the ring has refilled since it was cleared 1.2 s after opening.
+        Assert.InRange (Scene.Image (door.LoadingBar).fillAmount, 0.3f, 0.6f);
         door.LookingReSetter ();
-        Scene.Run (9);
+        Scene.Run (7);
         Assert.Equal ("open", door.animation.played);
         Scene.Run (0.5f);
         Assert.Equal ("close", door.animation.played);
