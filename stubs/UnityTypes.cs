@@ -91,11 +91,11 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool isPlaying { get; private set; }
         public int plays;
+        public bool isPlaying { get { return plays > 0; } }
 
-        public void Play () { isPlaying = true; plays++; }
-        public void PlayOneShot (AudioClip clip) { isPlaying = true; plays++; }
+        public void Play () { plays++; }
+        public void PlayOneShot (AudioClip clip) { plays++; }
     }
 
     public class Light : Behaviour
