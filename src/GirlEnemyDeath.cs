@@ -41,7 +41,7 @@ public class GirlEnemyDeath : MonoBehaviour {
 			{
 				IsKilling = true;
 				anim.Play ("Dying");
-				StartCoroutine (hi ());
+				StartCoroutine (Kill ());
 			}
 			Isworking = true;
 			// fillAmount takes 0 to 1, hence the division by 100.
@@ -49,7 +49,7 @@ public class GirlEnemyDeath : MonoBehaviour {
 		}
 	}
 
-	IEnumerator hi()
+	IEnumerator Kill()
 	{
 		Center.GetComponent<Image>().color = Color.red;
 		ShootingParticle.SetActive(true);

@@ -41,7 +41,7 @@ public class Pointer : MonoBehaviour {
 			{
 				IsKilling = true;
 				anim.Play ("zombie_death");
-				StartCoroutine (hi ());
+				StartCoroutine (Kill ());
 			}
 			Isworking = true;
 			// fillAmount expects 0 to 1, so the percent is divided by 100.
@@ -49,7 +49,7 @@ public class Pointer : MonoBehaviour {
 		}
 	}
 
-	IEnumerator hi()
+	IEnumerator Kill()
 	{
 		Center.GetComponent<Image>().color = Color.red;
 		ShootingParticle.SetActive(true);

@@ -42,7 +42,7 @@ public class PointerRoomZombieLast : MonoBehaviour {
 				IsKilling = true;
 				anim.Play ("zombie_death");
 				board.SetActive (true);
-				StartCoroutine (hi ());
+				StartCoroutine (Kill ());
 			}
 			Isworking = true;
 			LoadingBar.GetComponent<Image> ().fillAmount = currentAmount / 100;
@@ -50,7 +50,7 @@ public class PointerRoomZombieLast : MonoBehaviour {
 		}
 	}
 
-	IEnumerator hi()
+	IEnumerator Kill()
 	{
 
 		Center.GetComponent<Image>().color = Color.red;

@@ -41,14 +41,14 @@ public class Pointer_Mutant : MonoBehaviour {
 			{
 				IsKilling = true;
 				anim.Play ("die");
-				StartCoroutine (hi ());
+				StartCoroutine (Kill ());
 			}
 			Isworking = true;
 			LoadingBar.GetComponent<Image> ().fillAmount = currentAmount / 100;
 		}
 	}
 
-	IEnumerator hi()
+	IEnumerator Kill()
 	{
 		Center.GetComponent<Image>().color = Color.red;
 		ShootingParticle.SetActive(true);
