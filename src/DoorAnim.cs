@@ -43,14 +43,14 @@ public class DoorAnim : MonoBehaviour
             {
                 animation.Play("open");
                 Door_Open = true;
-                StartCoroutine(hi());
+                StartCoroutine(OpenDoor());
             }
 
             LoadingBar.GetComponent<Image>().fillAmount = currentAmount / 100;
         }
     }
 
-    IEnumerator hi()
+    IEnumerator OpenDoor()
     {
         Center.GetComponent<Image>().color = Color.red;
         ShootingParticle.SetActive(true);

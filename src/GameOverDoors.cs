@@ -31,7 +31,7 @@ public class GameOverDoors : MonoBehaviour {
             }
             else {
                 anim.Play("DoorAnimationOpen");
-                StartCoroutine(hi());
+                StartCoroutine(OpenDoor());
             }
             // fillAmount runs from 0 to 1, so the 0 to 100 amount is divided by 100. With speed 50
             // the ring fills in two seconds.
@@ -40,7 +40,7 @@ public class GameOverDoors : MonoBehaviour {
 
     }
 
-    IEnumerator hi() {
+    IEnumerator OpenDoor() {
         Center.GetComponent<Image>().color = Color.red;
         // The centre stays red for 1.3 seconds before the bar resets and "Home" loads.
         yield return new WaitForSeconds(1.3f);

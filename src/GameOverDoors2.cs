@@ -31,7 +31,7 @@ public class GameOverDoors2 : MonoBehaviour {
             }
             else {
                 anim.Play("DoorAnimationOpen");
-                StartCoroutine(hi());
+                StartCoroutine(OpenDoor());
             }
             // The 0 to 100 amount maps to fillAmount's 0 to 1 range. For example, 25 shows a
             // quarter ring.
@@ -40,7 +40,7 @@ public class GameOverDoors2 : MonoBehaviour {
 
     }
 
-    IEnumerator hi() {
+    IEnumerator OpenDoor() {
         Center.GetComponent<Image>().color = Color.red;
         // The centre stays red for 1.3 seconds before the bar resets and "Level 1" loads.
         yield return new WaitForSeconds(1.3f);
