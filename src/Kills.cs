@@ -17,11 +17,11 @@ public class Kills : MonoBehaviour
         {
             winner_Screen.SetActive(true);
             at.isWalking = false;
-            StartCoroutine(timi());
+            StartCoroutine(LoadNextLevel());
         }
     }
 
-    IEnumerator timi()
+    IEnumerator LoadNextLevel()
     {
         yield return new WaitForSeconds(2);
         // Loads the next scene by build index, two seconds after the win screen appears.

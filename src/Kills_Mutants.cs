@@ -17,11 +17,11 @@ public class Kills_Mutants : MonoBehaviour
         {
             winner_Screen.SetActive(true);
             at.isWalking = false;
-            StartCoroutine(timi());
+            StartCoroutine(LoadNextLevel());
         }
     }
 
-    IEnumerator timi()
+    IEnumerator LoadNextLevel()
     {
         yield return new WaitForSeconds(2);
         // Always loads build index 2, whichever scene is current.
