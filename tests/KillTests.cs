@@ -4,16 +4,9 @@ using Xunit;
 
 public class KillTests
 {
-    static GameObject Hidden (string name)
-    {
-        GameObject hidden = new GameObject (name);
-        hidden.SetActive (false);
-        return hidden;
-    }
-
     static GirlEnemyDeath KillGirl (Autowalk walk)
     {
-        GirlEnemyDeath girl = Scene.Gaze<GirlEnemyDeath> ("Girl", ("ShootingParticle", Hidden ("Particle")), ("at", walk));
+        GirlEnemyDeath girl = Scene.Gaze<GirlEnemyDeath> ("Girl", ("ShootingParticle", Scene.Hidden ("Particle")), ("at", walk));
         girl.Object_To_Kill = new GameObject ("Girl body").transform;
         girl.LookingSetter ();
         Scene.Run (4.5f, () => !girl.Object_To_Kill.gameObject);
@@ -26,7 +19,7 @@ public class KillTests
         Host.Begin ("Level 1");
         Autowalk walk = Scene.Player ();
         walk.isWalking = false;
-        Pointer zombie = Scene.Gaze<Pointer> ("Zombie", ("ShootingParticle", Hidden ("Particle")), ("at", walk));
+        Pointer zombie = Scene.Gaze<Pointer> ("Zombie", ("ShootingParticle", Scene.Hidden ("Particle")), ("at", walk));
         zombie.Object_To_Kill = zombie.transform;
         zombie.LookingSetter ();
 
@@ -49,7 +42,7 @@ public class KillTests
         Host.Begin ("Level 1", "Level 2");
         Autowalk walk = Scene.Player ();
         Kills kills = Scene.Add<Kills> ("Kills");
-        kills.winner_Screen = Hidden ("Winner");
+        kills.winner_Screen = Scene.Hidden ("Winner");
         kills.at = walk;
         Kills.Female_Zombies = 4;
 
@@ -77,10 +70,10 @@ public class KillTests
         Host.Begin ("Home", "Level 1", "Level 2");
         Autowalk walk = Scene.Player ();
         Kills_Mutants kills = Scene.Add<Kills_Mutants> ("Kills");
-        kills.winner_Screen = Hidden ("Winner");
+        kills.winner_Screen = Scene.Hidden ("Winner");
         kills.at = walk;
         Kills_Mutants.Mutant_count = 7;
-        Pointer_Mutant mutant = Scene.Gaze<Pointer_Mutant> ("Mutant", ("ShootingParticle", Hidden ("Particle")), ("at", walk));
+        Pointer_Mutant mutant = Scene.Gaze<Pointer_Mutant> ("Mutant", ("ShootingParticle", Scene.Hidden ("Particle")), ("at", walk));
         mutant.Object_To_Kill = new GameObject ("Mutant body").transform;
         mutant.LookingSetter ();
 
@@ -102,7 +95,7 @@ public class KillTests
         Host.Begin ("Level 1", "Level 2");
         EnemyAI_New.MoveSpeed = 1;
         PointerRoomZombieLast zombie = Scene.Gaze<PointerRoomZombieLast> ("Zombie",
-            ("ShootingParticle", Hidden ("Particle")), ("girl2", Hidden ("Girl2")), ("board", Hidden ("Board")));
+            ("ShootingParticle", Scene.Hidden ("Particle")), ("girl2", Scene.Hidden ("Girl2")), ("board", Scene.Hidden ("Board")));
         zombie.gameObject.AddComponent<Image> ();
         Fading fade = zombie.gameObject.AddComponent<Fading> ();
         zombie.lastZomb = zombie.gameObject;

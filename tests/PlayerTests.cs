@@ -71,8 +71,7 @@ public class PlayerTests
     public void JumpScareShowsTheGirlWhoScreamsAndFades ()
     {
         Host.Begin ("Level 1");
-        GameObject girl = new GameObject ("Girl");
-        girl.SetActive (false);
+        GameObject girl = Scene.Hidden ("Girl");
         SpriteRenderer sprite = girl.AddComponent<SpriteRenderer> ();
         AudioSource sound = girl.AddComponent<AudioSource> ();
         JumpScare scare = girl.AddComponent<JumpScare> ();
@@ -99,8 +98,7 @@ public class PlayerTests
         Host.Begin ("Level 1");
         Autowalk walk = Scene.Player ();
         walk.transform.position = new Vector3 (0, 0, 60);
-        GameObject girl = new GameObject ("Girl");
-        girl.SetActive (false);
+        GameObject girl = Scene.Hidden ("Girl");
         AcitivateGirl trigger = Scene.Add<AcitivateGirl> ("GirlTrigger");
         trigger.Player = walk.transform;
         trigger.Girl = girl;
@@ -112,8 +110,7 @@ public class PlayerTests
         Assert.False (trigger.gameObject);
 
         MutantTrig mutantTrigger = Scene.Add<MutantTrig> ("MutantTrigger");
-        mutantTrigger.mutant = new GameObject ("Mutant");
-        mutantTrigger.mutant.SetActive (false);
+        mutantTrigger.mutant = Scene.Hidden ("Mutant");
         mutantTrigger.gameObject.SendMessage ("OnTriggerEnter", girl.AddComponent<BoxCollider> ());
         Assert.True (mutantTrigger.mutant.activeSelf);
     }

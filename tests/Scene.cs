@@ -18,6 +18,16 @@ static class Scene
     }
 
     /// <summary>
+    /// An object that the scene holds switched off.
+    /// </summary>
+    public static GameObject Hidden (string name)
+    {
+        GameObject hidden = new GameObject (name);
+        hidden.SetActive (false);
+        return hidden;
+    }
+
+    /// <summary>
     /// The player, standing still while it walks unless given a speed.
     /// </summary>
     public static Autowalk Player (float speed = 0)
